@@ -1,0 +1,118 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+public class MenuMissions: IMenu {
+
+	public ButtonEventHandler	BackButton;
+	public ButtonEventHandler	AchievementsButton;
+	public ButtonEventHandler	PlayButton;
+	public GameObject		ButtonParentObject;
+	
+	public UILabel			AchievementsLabel;
+	public UILabel			MissionLabel;
+	public UILabel			TotalMultiplierLabel;
+	public UILabel lbl_FinishedMission; 
+
+	// Use this for initialization
+	void Start () 
+	{			
+		BackButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(BackButtonOnClick);
+		AchievementsButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(AchievementsButtonOnClick);
+		PlayButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(PlayButtonOnClick);
+	}
+	
+	//Override show to execute actions on the page
+	public override void Show()
+	{
+		base.Show(); //Do this first.
+		UpdateAllMissionTabs();
+		StartCoroutine(AnimatedShow());
+		PlayerData.ShowingNewMissionTag = false;
+	}
+	
+	IEnumerator AnimatedShow()
+	{
+		m_Animating = true;
+		
+		ButtonParentObject.transform.localPosition = new Vector3(0.0f, -240.0f, 0.0f);
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, new Vector3(0.0f, 0.0f, 0.0f));
+		
+		yield return new WaitForSeconds(TWEEN_POSITION_TIME);
+		
+		m_Animating = false;
+	}
+	
+	IEnumerator AnimatedHide(System.Action finishAction)
+	{
+		m_Animating = true;
+		
+		AVUtility.TweenPositionEaseInOut(ButtonParentObject, TWEEN_POSITION_TIME, new Vector3(0.0f, -240.0f, 0.0f));
+		
+		yield return StartCoroutine(NMenuManager.Manager.AnimateHideMissionTabs());
+	
+		finishAction();
+		
+		m_Animating = false;
+	}
+	
+		
+	public void UpdateAllMissionTabs()
+	{
+		AchievementsLabel.text = AchievementData.CompletedAchievements().ToString("N0");
+		MissionLabel.text = Mission.CurrentMissionIndex.ToString ("N0");
+		TotalMultiplierLabel.text = "x" + (AchievementData.CompletedAchievements() + Mission.CurrentMissionIndex).ToString ("N0");
+	}
+	
+	private void PlayButtonOnClick(object sender, System.EventArgs e)
+	{
+		if(!NMenuManager.Manager.MissionsAnimating && !m_Animating)
+		{
+			Flurry.TrackEvent("PlayGame", "Missions", "Location");
+			Flurry.TrackEvent("MissionNav", "Play", "Button");
+			AudioManager.Manager.PlaySound(AudioManager.Manager.MenuBongoTry);	
+			
+			StartCoroutine(AnimatedHide(() => {	
+				NMenuManager.Manager.PopMenu();//We do the actual popping of the menu here.
+				NMenuManager.Manager.PlayGame();
+			}));
+		}
+	}
+	
+	private void AchievementsButtonOnClick(object sender, System.EventArgs e)
+	{
+		if(!NMenuManager.Manager.MissionsAnimating && !m_Animating)
+		{
+			Flurry.TrackEvent("MissionNav", "Achievements", "Button");
+			AudioManager.PlayMenuForward();
+			
+			StartCoroutine(AnimatedHide(() => {
+				NMenuManager.Manager.DisplayAchievementsMenu();
+			}));
+		}
+	}
+	
+	private void BackButtonOnClick(object sender, System.EventArgs e)
+	{
+		if(!NMenuManager.Manager.MissionsAnimating && !m_Animating)
+		{
+			Flurry.TrackEvent("MissionNav", "Back", "Button");
+			AudioManager.PlayMenuBack();
+			
+			StartCoroutine(AnimatedHide(() => {
+				NMenuManager.Manager.PopMenu();
+			}));
+
+		}
+	}
+	
+	public override void OnBackButtonPressed()
+	{
+		BackButtonOnClick(null, null);
+	}
+	
+	public override string ToString()
+	{
+		return string.Format ("Missions");
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class PetAnimator : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	
+	void Update () {
+	
+	}
+}

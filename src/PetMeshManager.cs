@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PetMeshManager : MonoBehaviour {
+
+	public GameObject SiameseCatMesh;
+	public GameObject ChihuahuaDogMesh;
+	public GameObject ClaudeTheCrabMesh;
+	public GameObject ToySoldierMesh;
+	public GameObject AngryGrandadMesh;
+	
+	void Awake()
+	{
+		Pet.MeshManager = this;
+	}
+}
