@@ -23,8 +23,7 @@ public class AVStopWatchProfiler {
 	/// </summary>
 	public void Stop() {
 		m_StopWatch.Stop();
-		// Elapsed ticks are divided by 10000 and printed as milliseconds; for example, 250000
-		// ticks prints 25 ms.
-		TorriRo.Debug.Trace(this, "Profiler Stopping [" + m_Name + "]: " + (m_StopWatch.ElapsedTicks / 10000f) + " ms");
+		// The elapsed time is printed in milliseconds.
+		TorriRo.Debug.Trace(this, "Profiler Stopping [" + m_Name + "]: " + m_StopWatch.Elapsed.TotalMilliseconds + " ms");
 	}
 }

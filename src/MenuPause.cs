@@ -52,7 +52,7 @@ public class MenuPause : IMenu
 	{
 		AVMsgBox.Show("Main Menu", "Are you sure you want to go back to the menu?", AVMsgBoxType.YES_NO, delegate(AVMsgBoxResponse response) {
 			
-				if (response == AVMsgBoxResponse.Yes)
+				if (response == AVMsgBoxResponse.YES)
 				{
 					NMenuManager.Manager.PopMenu();
 					NMenuManager.Manager.DisplayMainMenu();

@@ -1,0 +1,71 @@
+/*
+ * A message box with "Yes"/"No" or "OK" buttons, drawn with the immediate-mode GUI; one at a time.
+ */
+using UnityEngine;
+
+public static class AVMsgBox
+{
+	static Dialog m_Dialog;
+
+	public static void Show(string title, string message)
+	{
+		Show(title, message, AVMsgBoxType.OK, null);
+	}
+
+	public static void Show(string title, string message, AVMsgBoxType type, AVMsgBoxHandler handler)
+	{
+		if (m_Dialog != null)
+		{
+			Object.Destroy(m_Dialog.gameObject);
+		}
+		m_Dialog = new GameObject("AVMsgBox").AddComponent<Dialog>();
+		m_Dialog.Title = title;
+		m_Dialog.Message = message;
+		m_Dialog.Type = type;
+		m_Dialog.Handler = handler;
+	}
+
+	public static bool IsShowingDialog()
+	{
+		return m_Dialog != null;
+	}
+
+	class Dialog : MonoBehaviour
+	{
+		public string Title;
+		public string Message;
+		public AVMsgBoxType Type;
+		public AVMsgBoxHandler Handler;
+
+		void OnGUI()
+		{
+			float x = Screen.width / 2f, y = Screen.height / 2f;
+			GUI.Label(new Rect(0f, y - 100f, Screen.width, 30f), Title);
+			GUI.Label(new Rect(0f, y - 60f, Screen.width, 80f), Message);
+			if (Type == AVMsgBoxType.YES_NO)
+			{
+				if (GUI.Button(new Rect(x - 110f, y + 40f, 100f, 40f), "Yes"))
+				{
+					Close(AVMsgBoxResponse.YES);
+				}
+				else if (GUI.Button(new Rect(x + 10f, y + 40f, 100f, 40f), "No"))
+				{
+					Close(AVMsgBoxResponse.NO);
+				}
+			}
+			else if (GUI.Button(new Rect(x - 50f, y + 40f, 100f, 40f), "OK"))
+			{
+				Close(AVMsgBoxResponse.OK);
+			}
+		}
+
+		void Close(AVMsgBoxResponse response)
+		{
+			Destroy(gameObject);
+			if (Handler != null)
+			{
+				Handler(response);
+			}
+		}
+	}
+}
