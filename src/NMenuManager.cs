@@ -1,6 +1,7 @@
 /*
  * The start of the menus: holds every menu, keeps the stack of shown menus and the run's state changes.
- * A menu pushed while another menu's Show() runs (a consent form, a popup) shows over it.
+ * A menu pushed while another menu's Show() runs (a consent form, a popup) shows over it; any other push hides
+ * the shown menus.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -84,12 +85,11 @@ public class NMenuManager : MonoBehaviour
 
 	public void PushMenu(IMenu menu)
 	{
-		IMenu top = TopMenu;
-		m_Menus.Add(menu);
-		if (top != null && !m_InShow)
+		if (!m_InShow)
 		{
-			top.Hide();
+			HideMenus();
 		}
+		m_Menus.Add(menu);
 		ShowMenu(menu);
 	}
 
@@ -103,7 +103,7 @@ public class NMenuManager : MonoBehaviour
 		}
 	}
 
-	void ClearMenus()
+	void HideMenus()
 	{
 		foreach (IMenu menu in m_Menus)
 		{
@@ -112,6 +112,11 @@ public class NMenuManager : MonoBehaviour
 				menu.Hide();
 			}
 		}
+	}
+
+	void ClearMenus()
+	{
+		HideMenus();
 		m_Menus.Clear();
 	}
 

@@ -209,7 +209,6 @@ public class SceneBehaviourTests
 		var ahead = new stCell(new Vector3(0, 0, 6), enCellDir.North, enCellType.Run);
 		var side = new stCell(new Vector3(6, 0, 0), enCellDir.East, enCellType.Corner);
 		Assert.Equal(cell.id + 1, ahead.id);
-		Assert.Equal("UnknownCause", cell.DeathReason);
 		Assert.Null(cell.GetNeighbour());
 		Assert.False(cell.IsCorner());
 

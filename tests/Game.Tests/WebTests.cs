@@ -30,7 +30,6 @@ public class WebTests : IDisposable
 	public void Dispose()
 	{
 		server.Close();
-		AVWWWBehaviour.TimeoutDelay = 8f;
 	}
 
 	async Task Serve()
