@@ -8,7 +8,7 @@ public class TweenPosition : UITweener
 
 	protected override void Sample(float t)
 	{
-		transform.localPosition = Lerp(from, to, t);
+		transform.localPosition = from + (to - from) * t;
 	}
 
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)

@@ -8,7 +8,7 @@ public class TweenScale : UITweener
 
 	protected override void Sample(float t)
 	{
-		transform.localScale = Lerp(from, to, t);
+		transform.localScale = from + (to - from) * t;
 	}
 
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)

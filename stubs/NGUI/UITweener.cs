@@ -58,9 +58,4 @@ public abstract class UITweener : MonoBehaviour
 		if (duration <= 0f)
 			Update();
 	}
-
-	protected static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-	{
-		return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-	}
 }

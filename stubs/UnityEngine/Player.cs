@@ -20,8 +20,7 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) => s_NextKeys.Add(key);
 		public static void Click(string caption) => s_NextClicks.Add(caption);
 
-		static MonoBehaviour[] Live() => GameObject.All.ToArray().Where(g => g.activeInHierarchy)
-			.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+		static MonoBehaviour[] Live() => Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToArray();
 
 		static void Send(string message)
 		{
