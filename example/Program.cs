@@ -21,6 +21,7 @@ public static class Program
 		string line;
 		while (!Player.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
 			Console.Write(Run(line));
+		PlayerPrefs.Save();
 		if (Player.QuitRequested)
 			Console.WriteLine("quit");
 	}
@@ -42,10 +43,10 @@ public static class Program
 			case "back" when w.Length == 1:
 				Player.PressKey(KeyCode.Escape);
 				break;
-			case "wait" when w.Length == 2:
+			case "wait" when w.Length == 2 && Numbers(w):
 				Player.Run(Number(w[1]), FrameTime);
 				break;
-			case "die" when w.Length == 4:
+			case "die" when w.Length == 4 && Numbers(w):
 				GameData.ScoreThisRun = Number(w[1]);
 				GameData.DistanceThisRun = (int)Number(w[2]);
 				GameData.CoinsCollectedOnRun = (int)Number(w[3]);
@@ -61,6 +62,15 @@ public static class Program
 	static float Number(string text)
 	{
 		return float.Parse(text, CultureInfo.InvariantCulture);
+	}
+
+	static bool Numbers(string[] words)
+	{
+		float number;
+		for (int i = 1; i < words.Length; i++)
+			if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+				return false;
+		return true;
 	}
 
 	static string OneLine(string text)

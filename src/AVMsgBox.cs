@@ -1,11 +1,14 @@
 /*
- * A message box with "Yes"/"No" or "OK" buttons, drawn with the immediate-mode GUI; one at a time.
+ * A message box with "Yes"/"No" or "OK" buttons, drawn with the immediate-mode GUI; one at a time,
+ * a box shown while another is open waits its turn.
  */
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class AVMsgBox
 {
 	static Dialog m_Dialog;
+	static readonly Queue<Dialog> m_Waiting = new Queue<Dialog>();
 
 	public static void Show(string title, string message)
 	{
@@ -14,15 +17,20 @@ public static class AVMsgBox
 
 	public static void Show(string title, string message, AVMsgBoxType type, AVMsgBoxHandler handler)
 	{
+		Dialog dialog = new GameObject("AVMsgBox").AddComponent<Dialog>();
+		dialog.Title = title;
+		dialog.Message = message;
+		dialog.Type = type;
+		dialog.Handler = handler;
 		if (m_Dialog != null)
 		{
-			Object.Destroy(m_Dialog.gameObject);
+			dialog.gameObject.SetActive(false);
+			m_Waiting.Enqueue(dialog);
 		}
-		m_Dialog = new GameObject("AVMsgBox").AddComponent<Dialog>();
-		m_Dialog.Title = title;
-		m_Dialog.Message = message;
-		m_Dialog.Type = type;
-		m_Dialog.Handler = handler;
+		else
+		{
+			m_Dialog = dialog;
+		}
 	}
 
 	public static bool IsShowingDialog()
@@ -62,6 +70,15 @@ public static class AVMsgBox
 		void Close(AVMsgBoxResponse response)
 		{
 			Destroy(gameObject);
+			m_Dialog = null;
+			while (m_Dialog == null && m_Waiting.Count > 0)
+			{
+				m_Dialog = m_Waiting.Dequeue();
+			}
+			if (m_Dialog != null)
+			{
+				m_Dialog.gameObject.SetActive(true);
+			}
 			if (Handler != null)
 			{
 				Handler(response);

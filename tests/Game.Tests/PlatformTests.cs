@@ -69,7 +69,13 @@ public class PlatformTests
 		Assert.True(AGCharacterData.Julia_JudoGirl.IsEquipped);
 		Assert.Equal(GranRunCharacters.GetCalculatedCharacterFromID(22), NMenuManager.Manager.GetCostumeMenu().CurrentSelectedSkin);
 		Player.Frame(1f / 30f);
-		Assert.Contains("You've Unlocked Julia", Player.GuiTexts);
+		Assert.Contains("You've Unlocked Rozz", Player.GuiTexts);
+		Assert.DoesNotContain("You've Unlocked Julia", Player.GuiTexts);
+		Player.Click("OK");
+		Player.Frame(1f / 30f);
+		Assert.True(AVMsgBox.IsShowingDialog());
+		Player.Frame(1f / 30f);
+		Assert.Equal(new[] { "Unlocked Character", "You've Unlocked Julia", "OK" }, Player.GuiTexts);
 		Player.Click("OK");
 		Player.Frame(1f / 30f);
 

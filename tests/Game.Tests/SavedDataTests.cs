@@ -56,7 +56,7 @@ public class SavedDataTests
 		}
 	}
 
-	static string RunProgram()
+	static string RunProgram(params string[] commands)
 	{
 		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "example.dll") + "\"")
 		{
@@ -66,6 +66,8 @@ public class SavedDataTests
 		};
 		using (Process p = Process.Start(start))
 		{
+			foreach (string command in commands)
+				p.StandardInput.WriteLine(command);
 			p.StandardInput.WriteLine("quit");
 			string output = p.StandardOutput.ReadToEnd();
 			p.WaitForExit();
@@ -84,10 +86,10 @@ public class SavedDataTests
 		AVPrefs.Save();
 		Assert.Contains(best, File.ReadAllLines(file));
 
-		Assert.Contains("state: Playing", RunProgram());
+		Assert.Contains("state: Death", RunProgram("die 10 10 77"));
 		string[] lines = File.ReadAllLines(file);
 		Assert.Contains(best, lines);
-		Assert.Contains("Coins\tint\t1234", lines);
+		Assert.Contains("Coins\tint\t1311", lines);
 		Assert.Contains("state: MainMenu", RunProgram());
 	}
 }

@@ -80,4 +80,14 @@ public class StartTests
 		Program.Run("back");
 		Assert.Equal("MainMenu", GameScene.Top);
 	}
+
+	[Fact]
+	public void TypedNumberThatIsNotOneGivesTheUsage()
+	{
+		GameScene.Load();
+		Assert.StartsWith("usage:", Program.Run("wait x"));
+		Assert.StartsWith("usage:", Program.Run("die 1 b 3"));
+		Assert.Equal(GameState.Playing, GameData.GameState);
+		Assert.Contains("menu: ConsentForm", Program.Run("back"));
+	}
 }
