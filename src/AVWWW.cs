@@ -62,6 +62,7 @@ public class AVWWWBehaviour : MonoBehaviour
 			completionHandler.Invoke(true, request.text);
 		else
 			completionHandler.Invoke(false, request.error);
+		Destroy(gameObject);
 	}
 	
 	public IEnumerator MakeRequest(string url, Action<bool, WWW> completionHandler)
@@ -83,6 +84,7 @@ public class AVWWWBehaviour : MonoBehaviour
 			completionHandler.Invoke(true, request);
 		else
 			completionHandler.Invoke(false, request);
+		Destroy(gameObject);
 	}
 	
 	private IEnumerator CustomWWWTimeout(WWW req, Action OnDispose)

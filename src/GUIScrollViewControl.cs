@@ -42,6 +42,8 @@ public class GUIScrollViewControl : GUIControl{
 	}
 	
 	public override void OnDraw(Rect drawRect){
+		if (!Active) return;
+
         ScrollPosition = GUI.BeginScrollView(m_DrawRectangle, ScrollPosition, ViewRect);
 		base.OnDraw(m_DrawRectangle);
 		GUI.EndScrollView();
@@ -71,7 +73,7 @@ public class GUIScrollViewControl : GUIControl{
 		m_IsTouching = true;
 		
 		float factor = 1f;
-		factor = Time.deltaTime / t.deltaTime;
+		if (t.deltaTime > 0) factor = Time.deltaTime / t.deltaTime;
 				
 		float scrollAmount = t.deltaPosition.y * factor * TouchMultiplier;
 		if (scrollAmount < -MaxScrollAmount) scrollAmount = -MaxScrollAmount;

@@ -804,6 +804,10 @@ public class MenuDeath : IMenu
 
 	private void SkipAnimatedShow()
 	{
+		// A tap during the hide leaves it running, so a second tap cannot start another.
+		if (hidden)
+			return;
+
 		if (_tallyingScores)
 		{
 			_terminateNestedRoutine = true;
@@ -836,6 +840,7 @@ public class MenuDeath : IMenu
 	{
 		_terminateNestedRoutine = false;
 		m_Animating = true;
+		hidden = false;
 
 		MainPanelParent.transform.localPosition = new Vector3(0, 1000, 0);
 		BottomButtonParent.transform.localPosition = new Vector3(0.0f, -240.0f, 0.0f);

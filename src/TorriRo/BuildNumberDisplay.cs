@@ -18,7 +18,7 @@ namespace TorriRo
 		GUIStyle guiStyle;
 		
 		void Start () {
-			guiStyle = GUIStyle.none;
+			guiStyle = new GUIStyle();
 			guiStyle.normal.textColor = Color.white;
 			// The font is 10 on a 480-pixel-high screen and scales in proportion, so 960 pixels
 			// gives 20.

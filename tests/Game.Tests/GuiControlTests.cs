@@ -92,6 +92,10 @@ public class GuiControlTests
 		Player.Frame(1f / 30f);
 		Assert.Equal(1, clicks);
 
+		screen.RectAchievements.Active = false;
+		Player.Frame(1f / 30f);
+		Assert.Equal(new List<string> { "Game Center" }, Player.GuiTexts);
+
 		panel.SetActiveRecursively(false);
 		Player.Click("Game Center");
 		Player.Frame(1f / 30f);
