@@ -263,13 +263,13 @@ public class AGTheme {
 
     public static string GetAssemblyVersion()
     {
-        var version_behaviour = csGranRun.versionNumbers;
+        var version_numbers = csGranRun.versionNumbers;
 
         string[] version_chunks = Assembly.GetAssembly(typeof(AGTheme)).GetName().Version.ToString().Split('.');
-        version_chunks[0] = version_behaviour.major.ToString();
-        version_chunks[1] = version_behaviour.androidPatch > 0 ?
-            version_behaviour.minior.ToString() + "." + version_behaviour.androidPatch.ToString()
-            : version_behaviour.minior.ToString();
+        version_chunks[0] = version_numbers.major.ToString();
+        version_chunks[1] = version_numbers.androidPatch > 0 ?
+            version_numbers.minior.ToString() + "." + version_numbers.androidPatch.ToString()
+            : version_numbers.minior.ToString();
 
         string version_string = string.Empty;
         for (int i = 0; i < version_chunks.Length; i++)
@@ -281,11 +281,11 @@ public class AGTheme {
 
     public static string GetStandardVersion()
     {
-        var version_behaviour = csGranRun.versionNumbers;
-        string version_string = version_behaviour.major.ToString() + "." + version_behaviour.minior.ToString();
-        if (version_behaviour.androidPatch > 0)
+        var version_numbers = csGranRun.versionNumbers;
+        string version_string = version_numbers.major.ToString() + "." + version_numbers.minior.ToString();
+        if (version_numbers.androidPatch > 0)
         {
-            version_string += "." + version_behaviour.androidPatch.ToString();
+            version_string += "." + version_numbers.androidPatch.ToString();
         }
         return version_string;
     }

@@ -68,8 +68,8 @@ public class AVPrefs
 	{
 		// Lookups use the encoded key: "a" is stored as "YQ==", so a PlayerPrefs call with the
 		// plain key will not find these entries.
-		string k = Base64Encode(key);
-		return PlayerPrefs.HasKey(k) ? Base64Decode(PlayerPrefs.GetString(k)) : def;
+		string encodedKey = Base64Encode(key);
+		return PlayerPrefs.HasKey(encodedKey) ? Base64Decode(PlayerPrefs.GetString(encodedKey)) : def;
 	}
 	
 	public static void SetString(string key, string val)

@@ -47,7 +47,7 @@ public class CarSceneryObjectManager : MonoBehaviour
 					break;
 			}
 
-			m_CarMeshes[i].Timer = (float)i * (1.0f / (float)numCars);
+			m_CarMeshes[i].Timer = i * (1.0f / numCars);
 		}
 
 		OnUpdate();

@@ -55,11 +55,11 @@ public class GUIControl{
 		}
 	}
 	
-	public void SetActiveRecursively(bool flag){
-		Active = flag;
+	public void SetActiveRecursively(bool active){
+		Active = active;
 		m_ChildrenCount = Children.Count;
 		for(i = 0; i < m_ChildrenCount; i++){
-			Children[i].SetActiveRecursively(flag);
+			Children[i].SetActiveRecursively(active);
 		}
 	}
 	

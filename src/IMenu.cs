@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class IMenu : MonoBehaviour
 {
-	protected const float TWEEN_POSITION_TIME = 0.3f;
+	public const float TWEEN_POSITION_TIME = 0.3f;
 
 	protected bool m_Animating;
 

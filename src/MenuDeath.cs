@@ -56,7 +56,7 @@ public class MenuDeath : IMenu
 	public UISprite twitterButtonSprite;
 
 
-	private int advertShowTimes = 0;
+	private int unratedRunCount = 0;
 
 	public ButtonEventHandler watchVideoAdButton;
 	public ButtonEventHandler resourcePackInfoButton;
@@ -303,22 +303,22 @@ public class MenuDeath : IMenu
 			Destroy(lastCostume);
 			lastCostume = (GameObject)GameObject.Instantiate(Resources.Load("CostumeDeath/" + costumeNames[costumeChoice]));
 
-			Vector3 lCoscomeLocalPos = new Vector3(-153, -69, -79);
+			Vector3 lCostumeLocalPos = new Vector3(-153, -69, -79);
 			Vector3 lcostumeScale = new Vector3(1131, 1131, 1131);
 
 			lastCostume.transform.parent = costumeParent;
-			lastCostume.transform.localPosition = lCoscomeLocalPos;
+			lastCostume.transform.localPosition = lCostumeLocalPos;
 			lastCostume.transform.localScale = lcostumeScale;
 		}
 		else
 		{
 			lastCostume = (GameObject)GameObject.Instantiate(Resources.Load("CostumeDeath/" + costumeNames[costumeChoice]));
 
-			Vector3 lCoscomeLocalPos = new Vector3(-153, -69, -79);
+			Vector3 lCostumeLocalPos = new Vector3(-153, -69, -79);
 			Vector3 lcostumeScale = new Vector3(1131, 1131, 1131);
 
 			lastCostume.transform.parent = costumeParent;
-			lastCostume.transform.localPosition = lCoscomeLocalPos;
+			lastCostume.transform.localPosition = lCostumeLocalPos;
 			lastCostume.transform.localScale = lcostumeScale;
 		}
 		Resources.UnloadUnusedAssets();
@@ -638,9 +638,7 @@ public class MenuDeath : IMenu
 	{
 		if (IsPanelShowing())
 		{
-			bool isOnline = true;
-
-			isOnline = AVAndroidInterface.isOnline();
+			bool isOnline = AVAndroidInterface.isOnline();
 				
 			if(isOnline)
 			{
@@ -783,7 +781,7 @@ public class MenuDeath : IMenu
 		SocialTabPositionTween.gameObject.transform.localPosition = new Vector3(-515, 0, 0);
 		SocialTabPositionTween.from = new Vector3(-515, 0, 0);
 		SocialTabPositionTween.to = new Vector3(0, 0, 0);
-		SocialTabPositionTween.duration = 0.3f;
+		SocialTabPositionTween.duration = TWEEN_POSITION_TIME;
 
 		SocialTabPositionTween.animationCurve = SocialTabOutwardCurve;
 		SocialTabPositionTween.enabled = true;
@@ -1021,8 +1019,8 @@ public class MenuDeath : IMenu
 		PlayerData.NumTimesPlayed++;
 		if (!AVRatingsManager.Manager.HasRated())
 		{
-			advertShowTimes++;
-			if (advertShowTimes >= 2)
+			unratedRunCount++;
+			if (unratedRunCount >= 2)
 			{
 				AVRatingsManager.Manager.AskToRate();
 			}
@@ -1066,7 +1064,7 @@ public class MenuDeath : IMenu
 
 	public override string ToString()
 	{
-		return string.Format("Level End");
+		return "Level End";
 	}
 
 }

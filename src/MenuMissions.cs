@@ -17,9 +17,9 @@ public class MenuMissions: IMenu {
 	// Use this for initialization
 	void Start () 
 	{			
-		BackButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(BackButtonOnClick);
-		AchievementsButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(AchievementsButtonOnClick);
-		PlayButton.GetComponent<ButtonEventHandler>().onTouchUpInside += new BtnEventHandle(PlayButtonOnClick);
+		BackButton.GetComponent<ButtonEventHandler>().onTouchUpInside += BackButtonOnClick;
+		AchievementsButton.GetComponent<ButtonEventHandler>().onTouchUpInside += AchievementsButtonOnClick;
+		PlayButton.GetComponent<ButtonEventHandler>().onTouchUpInside += PlayButtonOnClick;
 	}
 	
 	//Override show to execute actions on the page
@@ -113,6 +113,6 @@ public class MenuMissions: IMenu {
 	
 	public override string ToString()
 	{
-		return string.Format ("Missions");
+		return "Missions";
 	}
 }

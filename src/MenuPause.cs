@@ -81,6 +81,6 @@ public class MenuPause : IMenu
 	
 	public override string ToString ()
 	{
-		return string.Format ("Pause");
+		return "Pause";
 	}
 }

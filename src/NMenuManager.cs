@@ -216,7 +216,7 @@ public class NMenuManager : MonoBehaviour
 	public IEnumerator AnimateHideMissionTabs()
 	{
 		MissionsAnimating = true;
-		yield return new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(IMenu.TWEEN_POSITION_TIME);
 		MissionsAnimating = false;
 	}
 }

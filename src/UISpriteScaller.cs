@@ -17,7 +17,7 @@ public class UISpriteScaller : MonoBehaviour {
 
         float x = backgroundTexture.transform.localScale.x;
 		float y = backgroundTexture.transform.localScale.y;
-		float ratio = (float)Screen.width / (float)x;
+		float ratio = Screen.width / x;
 		
 		backgroundTexture.transform.localScale = new Vector3(x*ratio, y*ratio, 1);
 
@@ -25,7 +25,7 @@ public class UISpriteScaller : MonoBehaviour {
 		y = backgroundTexture.transform.localScale.y;
 
 		if (y < Screen.height) {
-			ratio = (float)Screen.height / (float)y;
+			ratio = Screen.height / y;
 			backgroundTexture.transform.localScale = new Vector3(x*ratio, y*ratio, 1);
 		}
 	}

@@ -7,11 +7,10 @@ using UnityEngine;
 namespace TorriRo {
 	internal class AVDateTime {
 		public static DateTime UnixTimeStampToDateTime(double unixTimeStamp) {
-			System.DateTime dateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
+			System.DateTime epoch = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
 			// Example: 3600 is one hour past the UTC epoch, and it is returned converted to local
 			// time.
-			dateTime = dateTime.AddSeconds( unixTimeStamp ).ToLocalTime();
-			return dateTime;
+			return epoch.AddSeconds( unixTimeStamp ).ToLocalTime();
 		}
 
 		public static double DateTimeToUnixTimeStamp(DateTime dateTime) {

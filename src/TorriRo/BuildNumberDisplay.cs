@@ -22,15 +22,14 @@ namespace TorriRo
 			guiStyle.normal.textColor = Color.white;
 			// The font is 10 on a 480-pixel-high screen and scales in proportion, so 960 pixels
 			// gives 20.
-			float a = 10f * (Screen.height / 480f);
-			guiStyle.fontSize = (int)a;
+			guiStyle.fontSize = (int)(10f * (Screen.height / 480f));
 			
 			string filePath = "AVBuildNumber.txt";
 			if (File.Exists(filePath)) {
-				StreamReader r = File.OpenText(filePath);
-				if (r != null) {
-					SetBuildDisplayString(r.ReadLine(), r.ReadLine());
-					r.Close();
+				StreamReader reader = File.OpenText(filePath);
+				if (reader != null) {
+					SetBuildDisplayString(reader.ReadLine(), reader.ReadLine());
+					reader.Close();
 				}
 			}
 		}
