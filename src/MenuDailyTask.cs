@@ -51,8 +51,8 @@ public class MenuDailyTask : IMenu
 
 	void Start()
 	{
-		BackButton.onTouchUpInside += new BtnEventHandle(BackButtonOnClick);
-		MoreGamesButton.onTouchUpInside += new BtnEventHandle(OnMoreGamesPressed);
+		BackButton.onTouchUpInside += BackButtonOnClick;
+		MoreGamesButton.onTouchUpInside += OnMoreGamesPressed;
 		GlintSprite.transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
 	}
 
@@ -266,5 +266,5 @@ public class MenuDailyTask : IMenu
 
 	override public void OnBackButtonPressed() { BackButtonOnClick(null, null); }
 
-	override public string ToString() { return string.Format("Daily Task"); }
+	override public string ToString() { return "Daily Task"; }
 }

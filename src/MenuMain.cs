@@ -446,7 +446,7 @@ public class MenuMain : IMenu
 	{
 		for (int i = 0; i < iconsList.Count; i++)
 		{
-			iconsList[i].transform.localPosition = new Vector3(0f, 130f - (float)i * 130f, 0f);
+			iconsList[i].transform.localPosition = new Vector3(0f, 130f - i * 130f, 0f);
 		}
 	}
 
@@ -461,19 +461,19 @@ public class MenuMain : IMenu
 
 		try
 		{
-			string[] array = current.Split('.');
-			string[] array2 = cmp.Split('.');
-			for (int i = 0; i < array.Length; i++)
+			string[] currentParts = current.Split('.');
+			string[] cmpParts = cmp.Split('.');
+			for (int i = 0; i < currentParts.Length; i++)
 			{
-				if (i < array2.Length)
+				if (i < cmpParts.Length)
 				{
-					int num = int.Parse(array[i]);
-					int num2 = int.Parse(array2[i]);
-					if (num > num2)
+					int currentPart = int.Parse(currentParts[i]);
+					int cmpPart = int.Parse(cmpParts[i]);
+					if (currentPart > cmpPart)
 					{
 						return false;
 					}
-					if (num < num2)
+					if (currentPart < cmpPart)
 					{
 						return true;
 					}
@@ -482,7 +482,7 @@ public class MenuMain : IMenu
 
 				return false;
 			}
-			if (array2.Length > array.Length)
+			if (cmpParts.Length > currentParts.Length)
 			{
 				return true;
 			}
@@ -590,19 +590,19 @@ public class MenuMain : IMenu
 	{
 		base.Show();
 		GameData.HasJustBeenInRun = false;
-		bool flag = false;
+		bool startedFirstRun = false;
 		if (PlayerPrefs.GetInt("FinishedTutorial") == 0 && PlayerPrefs.GetInt("InitalPlay") == 0)
 		{
 			PlayerPrefs.SetInt("InitalPlay", 1);
 			PlayerPrefs.Save();
-			flag = true;
+			startedFirstRun = true;
 			btn_Screen_OnClick(null, EventArgs.Empty);
 		}
 		else if (!NMenuManager.Manager.GetConsentForm().hasPickedConsent)
 		{
 			NMenuManager.Manager.DisplayConsentForm();
 		}
-		if (!flag)
+		if (!startedFirstRun)
 		{
 			if (MenuCollectables.isCollectablesActive)
 			{
@@ -631,11 +631,11 @@ public class MenuMain : IMenu
 					hasSetupXmas = true;
 					xmasPromoData = NMenuManager.Manager.m_XmasMenu.dayPromoData;
 					xmasPromoData.LoadData();
-					int num = xmasMenu.promoDays - xmasPromoData.NumberDaysCompleted;
-					if (!AGCharacterData.Snowman.IsUnlocked && num >= 0)
+					int daysRemaining = xmasMenu.promoDays - xmasPromoData.NumberDaysCompleted;
+					if (!AGCharacterData.Snowman.IsUnlocked && daysRemaining >= 0)
 					{
 						NGUITools.SetActive(btn_12DaysOfXmas.gameObject, true);
-						xmasMenu.daysRemainingLabelMainMenu.text = num.ToString();
+						xmasMenu.daysRemainingLabelMainMenu.text = daysRemaining.ToString();
 					}
 					else
 					{
@@ -791,7 +791,7 @@ public class MenuMain : IMenu
 
 	public override string ToString()
 	{
-		return string.Format("Main Menu");
+		return "Main Menu";
 	}
 
 	private void OnQuitResponse(AVMsgBoxResponse response)
