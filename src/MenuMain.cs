@@ -393,7 +393,6 @@ public class MenuMain : IMenu
 	private void CheckForCharacterPromo()
 	{
 		MenuPromotion promoMenu = NMenuManager.Manager.GetPromoMenu();
-		MenuCostume costumeMenu = NMenuManager.Manager.GetCostumeMenu();
 		AGCharacterData dataForID = AGCharacterData.GetDataForID(promoMenu.costumeID);
 		if (dataForID != null)
 		{
@@ -415,30 +414,30 @@ public class MenuMain : IMenu
 
 	private void UpdateIconButtonPositions()
 	{
-		List<GameObject> list = new List<GameObject>();
+		List<GameObject> promoButtons = new List<GameObject>();
 
-		AddIfActive(btn_ComingSoon.gameObject, list);
-		AddIfActive(btn_ResourcePromo.gameObject, list);
-		AddIfActive(btn_EasterPromo.gameObject, list);
-		AddIfActive(btn_12DaysOfXmas.gameObject, list);
-		AddIfActive(btn_DailyEvents.gameObject, list);
+		AddIfActive(btn_ComingSoon.gameObject, promoButtons);
+		AddIfActive(btn_ResourcePromo.gameObject, promoButtons);
+		AddIfActive(btn_EasterPromo.gameObject, promoButtons);
+		AddIfActive(btn_12DaysOfXmas.gameObject, promoButtons);
+		AddIfActive(btn_DailyEvents.gameObject, promoButtons);
 
-		SortPositions(list);
+		SortPositions(promoButtons);
 
-		List<GameObject> list2 = new List<GameObject>();
+		List<GameObject> rewardButtons = new List<GameObject>();
 
-		AddIfActive(btn_GemVideo.gameObject, list2);
-		AddIfActive(NMenuManager.Manager.m_MysteryPrizeMenu.openPopup.gameObject, list2);
-		AddIfActive(btn_CollectableCharacter.gameObject, list2);
+		AddIfActive(btn_GemVideo.gameObject, rewardButtons);
+		AddIfActive(NMenuManager.Manager.m_MysteryPrizeMenu.openPopup.gameObject, rewardButtons);
+		AddIfActive(btn_CollectableCharacter.gameObject, rewardButtons);
 
-		SortPositions(list2);
+		SortPositions(rewardButtons);
 	}
 
-	private void AddIfActive(GameObject obj, List<GameObject> iconsList)
+	private void AddIfActive(GameObject icon, List<GameObject> iconsList)
 	{
-		if (obj != null && obj.activeSelf)
+		if (icon != null && icon.activeSelf)
 		{
-			iconsList.Add(obj);
+			iconsList.Add(icon);
 		}
 	}
 
@@ -446,7 +445,7 @@ public class MenuMain : IMenu
 	{
 		for (int i = 0; i < iconsList.Count; i++)
 		{
-			iconsList[i].transform.localPosition = new Vector3(0f, 130f - i * 130f, 0f);
+			iconsList[i].transform.localPosition = new Vector3(0f, Spacing - i * Spacing, 0f);
 		}
 	}
 
